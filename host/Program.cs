@@ -19,10 +19,7 @@ public static class Program
 
     static void Main()
     {
-        PlayerPrefs.Load();
-        Scenes.Register();
-        SceneManager.LoadScene("Scene/Scene_main");
-        Frames(2);
+        Start();
         Console.Write(Show());
         string line;
         while (Application.isPlaying && (line = Console.ReadLine()) != null)
@@ -37,6 +34,16 @@ public static class Program
             }
             Console.Write(Show());
         }
+    }
+
+    /// <summary>What the engine does when the program starts: reads the saved values back and shows
+    /// the main scene.</summary>
+    public static void Start()
+    {
+        PlayerPrefs.Load();
+        Scenes.Register();
+        SceneManager.LoadScene("Scene/Scene_main");
+        Frames(2);
     }
 
     /// <summary>tap NAME touches the screen over the object; tap X Y touches a screen pixel; back
