@@ -109,6 +109,7 @@ public class ResultTests : GameTest
     [Fact]
     public void EachRoundSpendsOneWatchedAdUntilBonusModeEnds()
     {
+        CsManager.adMobRatio = 100;
         Run("tap Button_Stage_00");
         Run("tap Button_AdShow");
         for (int count = 5; count > 0; count--)

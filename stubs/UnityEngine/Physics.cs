@@ -86,6 +86,7 @@ namespace UnityEngine
         internal static void Step(float deltaTime)
         {
             List<Collider> colliders = new List<Collider>();
+            List<Collider> bodies = new List<Collider>();
             foreach (GameObject obj in SceneManager.objects)
             {
                 Rigidbody body = obj.GetComponent<Rigidbody>();
@@ -98,15 +99,18 @@ namespace UnityEngine
                 if (collider != null)
                 {
                     colliders.Add(collider);
+                    if (body != null)
+                    {
+                        bodies.Add(collider);
+                    }
                 }
             }
-            for (int i = 0; i < colliders.Count; i++)
+            // Each pair with a body in it, once.
+            foreach (Collider a in bodies)
             {
-                for (int j = i + 1; j < colliders.Count; j++)
+                foreach (Collider b in colliders)
                 {
-                    Collider a = colliders[i];
-                    Collider b = colliders[j];
-                    if (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null)
+                    if (a == b || bodies.Contains(b) && bodies.IndexOf(b) < bodies.IndexOf(a))
                     {
                         continue;
                     }
