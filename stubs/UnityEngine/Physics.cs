@@ -105,12 +105,14 @@ namespace UnityEngine
                     }
                 }
             }
-            // Each pair with a body in it, once.
+            // Each pair with a body in it, once: a pair of two bodies is met from the first of them.
+            HashSet<Collider> done = new HashSet<Collider>();
             foreach (Collider a in bodies)
             {
+                done.Add(a);
                 foreach (Collider b in colliders)
                 {
-                    if (a == b || bodies.Contains(b) && bodies.IndexOf(b) < bodies.IndexOf(a))
+                    if (done.Contains(b))
                     {
                         continue;
                     }
