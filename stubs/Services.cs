@@ -114,9 +114,12 @@ namespace GoogleMobileAds.Api
 
 namespace GooglePlayGames
 {
-    /// <summary>Signs in at once and takes every score.</summary>
+    /// <summary>Always signs in, at the end of the frame that the sign-in was asked in, and takes
+    /// scores only once signed in.</summary>
     public class PlayGamesPlatform : ISocialPlatform, ILocalUser
     {
+        bool signedIn;
+
         public static void Activate()
         {
             Console.WriteLine("PlayGames: activated");
@@ -130,14 +133,18 @@ namespace GooglePlayGames
 
         public void Authenticate(Action<bool> callback)
         {
-            Console.WriteLine("PlayGames: signed in");
-            callback(true);
+            Engine.endOfFrame.Add(() =>
+            {
+                signedIn = true;
+                Console.WriteLine("PlayGames: signed in");
+                callback(true);
+            });
         }
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            Console.WriteLine("PlayGames: ReportScore " + board + " " + score);
-            callback(true);
+            Console.WriteLine("PlayGames: ReportScore " + board + " " + score + (signedIn ? "" : " refused: not signed in"));
+            callback(signedIn);
         }
 
         public void ShowLeaderboardUI()
@@ -147,6 +154,7 @@ namespace GooglePlayGames
 
         public void SignOut()
         {
+            signedIn = false;
             Console.WriteLine("PlayGames: signed out");
         }
     }

@@ -149,6 +149,20 @@ public class GameTests : GameTest
         Assert.Equal(balloon.transform.position.x * 60.7f, GameObject.Find("TxtBalloon").transform.localPosition.x, 0);
         Assert.Equal(30, Count("ButtonGreen(Clone)"));
         Assert.Null(Balloon());
+
+        // A balloon tapped after one of another colour has been made pays its own ratio.
+        GameObject manager = GameObject.Find("GameManager");
+        manager.SendMessage("BalloonCreate");
+        balloon = Balloon();
+        int older = CsManager.balloonNo;
+        Run("wait 1.5");
+        do
+        {
+            manager.SendMessage("BalloonCreate");
+        } while (CsManager.balloonNo == older);
+        CsManager.score = 1000;
+        Run("tap " + balloon.name);
+        Assert.Equal(1000 + (int)(1000 * CsManager.balloonBonusRatio[older]), CsManager.score);
     }
 
     [Fact]

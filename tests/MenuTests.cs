@@ -51,14 +51,23 @@ public class MenuTests : GameTest
     {
         Save("totalScore=70\nhighScore[0]=50\n");
         Restart();
-        output.GetStringBuilder().Clear();
-        Run("tap Button_Googleplay");
-        string log = output.ToString();
-        int[] order = { log.IndexOf("PlayGames: signed in"), log.IndexOf("ReportScore LEADERBOARD_ID_STAGE_00 50"),
-                        log.IndexOf("ReportScore LEADERBOARD_ID_TOTAL_SCORE 70"), log.IndexOf("ReportScore LEADERBOARD_ID_PLAY_TIME "),
-                        log.IndexOf("PlayGames: leaderboards shown") };
-        Assert.True(order[0] >= 0);
-        Assert.Equal(order, order.OrderBy(i => i));
+        // Signed in since the start, or signed out: either way the scores go once signed in.
+        foreach (bool signOut in new[] { false, true })
+        {
+            if (signOut)
+            {
+                GameObject.Find("GameManager").SendMessage("GooglePlayLogout");
+            }
+            output.GetStringBuilder().Clear();
+            Run("tap Button_Googleplay");
+            string log = output.ToString();
+            int[] order = { log.IndexOf("PlayGames: signed in"), log.IndexOf("ReportScore LEADERBOARD_ID_STAGE_00 50"),
+                            log.IndexOf("ReportScore LEADERBOARD_ID_TOTAL_SCORE 70"), log.IndexOf("ReportScore LEADERBOARD_ID_PLAY_TIME "),
+                            log.IndexOf("PlayGames: leaderboards shown") };
+            Assert.True(order[0] >= 0);
+            Assert.Equal(order, order.OrderBy(i => i));
+            Assert.DoesNotContain("refused", log);
+        }
     }
 
     [Fact]

@@ -167,9 +167,12 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> destroyed = new List<GameObject>();
+        /// <summary>What a service finishes at the end of the frame that it was asked in.</summary>
+        internal static readonly List<Action> endOfFrame = new List<Action>();
 
         /// <summary>Start once on each new script in the order the objects were made, then Update on
-        /// every script, then the physics, then the frame's destroys, then a scene load asked for.</summary>
+        /// every script, then the physics, then the frame's destroys, then what the services finish,
+        /// then a scene load asked for.</summary>
         public static void Frame(float deltaTime)
         {
             Time.deltaTime = deltaTime;
@@ -203,6 +206,9 @@ namespace UnityEngine
                 SceneManager.objects.Remove(obj);
             }
             destroyed.Clear();
+            List<Action> finished = new List<Action>(endOfFrame);
+            endOfFrame.Clear();
+            finished.ForEach(action => action());
             SceneManager.LoadPending();
         }
 

@@ -220,9 +220,13 @@ public class CsManager : MonoBehaviour
                 //google ranking
                 else if (hit.collider.gameObject.name == "Button_Googleplay")
                 {
-                    GooglePlayLogin();
-                    GooglePlayLeaderboardScoreWrite();
-                    GooglePlayLeaderboardShow();
+                    // The sign-in completes later, so the scores are reported and the boards
+                    // shown only once it has.
+                    GooglePlayLogin(() =>
+                    {
+                        GooglePlayLeaderboardScoreWrite();
+                        GooglePlayLeaderboardShow();
+                    });
                 }
 
                 //sound button
@@ -335,8 +339,12 @@ public class CsManager : MonoBehaviour
                 {
                     // The balloon bonus is a fraction of the current score, so a balloon tapped at
                     // score 0 adds nothing. With score 1000 and a Pink balloon (ratio 0.2), the
-                    // bonus is +200. Casting to int drops any fractional part.
-                    int txtScore = (int) (score * balloonBonusRatio[balloonNo]);
+                    // bonus is +200. Casting to int drops any fractional part. The ratio is the
+                    // tapped balloon's own, found from the prefab that it is a copy of.
+                    int tappedNo = Array.FindIndex(new[] { balloonWhite, balloonLemon, balloonPink, balloonMint,
+                        balloonCoral, balloonLime, balloonYellow, balloonAzure, balloonPoppy },
+                        balloon => balloon.name + "(Clone)" == hit.collider.gameObject.name);
+                    int txtScore = (int) (score * balloonBonusRatio[tappedNo]);
                     score += txtScore;
                     ScoreDisplay();
 
@@ -661,7 +669,7 @@ public class CsManager : MonoBehaviour
     /// 구글 로그인 함수
     /// google playgames sdk implementation 필요
     /// </summary>
-    private void GooglePlayLogin()
+    private void GooglePlayLogin(Action onLogin = null)
     {
         Social.localUser.Authenticate((bool success) =>
         {
@@ -669,6 +677,10 @@ public class CsManager : MonoBehaviour
             if (success)
             {
                 isGoogleLogin = true;
+                if (onLogin != null)
+                {
+                    onLogin();
+                }
             }
             else
             {
