@@ -119,22 +119,6 @@ public class CsManager : MonoBehaviour
     private RaycastHit hit;
     private Ray ray;
 
-    /// <summary>
-    /// service process
-    /// </summary>
-    private static Action<bool> serviceCallback1;
-    private static Action<bool> serviceCallback2;
-    private static Action<bool> serviceCallback3;
-    private static Action<bool> serviceCallback4;
-    private static Action<bool> serviceCallback5;
-    private static Action<bool> serviceCallback6;
-    private static Action<bool> serviceCallback7;
-    private static Action<bool> serviceCallback8;
-    private static Action<bool> serviceCallback9;
-    private static Action<bool> serviceCallback10;
-    private static Action<bool> serviceCallback11;
-    private static Action<bool> serviceCallback12;
-
     // Use this for initialization
     void Start()
     {
