@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using System;
 
 /// <summary>
-/// Ends the round when a ball falls below y 0. Only a ball that falls while status is 2 runs the
-/// end-of-round work, and every ball below 0 is removed.
+/// Ends the round when a ball falls below y 0. Only a ball that falls while status is STATUS_GAME
+/// runs the end-of-round work, and every ball below 0 is removed.
 /// </summary>
 public class CsBall : MonoBehaviour {
     void Start () {
@@ -13,11 +13,11 @@ public class CsBall : MonoBehaviour {
     void Update () {
         if (transform.position.y < 0.0f)
         {
-            if (CsManager.status == 2)
+            if (CsManager.status == CsManager.STATUS_GAME)
                 {
-                    // Status is set to 3 first, so balls that fall later skip this block and the
-                    // bar stops scoring.
-                    CsManager.status = 3;
+                    // Status is set to STATUS_WAIT first, so balls that fall later skip this block
+                    // and the bar stops scoring.
+                    CsManager.status = CsManager.STATUS_WAIT;
                     CsManager.playEndTime = DateTime.Now;
                     CsManager.totalScore = CsManager.totalScore + CsManager.score;
                     PlayerPrefs.SetInt("totalScore", CsManager.totalScore);

@@ -66,14 +66,15 @@ public class CsBar : MonoBehaviour {
     }
 
     /// <summary>
-    /// Catches score only while status is not 3, so nothing counts after the round has ended.
+    /// Catches score only while status is not STATUS_WAIT, so nothing counts after the round has
+    /// ended.
     /// </summary>
     void OnCollisionEnter(Collision coll) {
         string txt;
         float positionX = coll.transform.position.x;
         if (coll.gameObject.tag == "BALL")
         {          
-            if (CsManager.status != 3)
+            if (CsManager.status != CsManager.STATUS_WAIT)
             {
                 switch (coll.gameObject.name)
                 {
@@ -113,7 +114,7 @@ public class CsBar : MonoBehaviour {
         {
             if (coll.gameObject.tag == "BULLET")
             {
-                if (CsManager.status != 3)
+                if (CsManager.status != CsManager.STATUS_WAIT)
                 {
                      CsManager.score++;
                      txt = string.Format("+{0}", 1);           
@@ -126,7 +127,7 @@ public class CsBar : MonoBehaviour {
             {
                 if (coll.gameObject.tag == "BONUS")
                 {
-                    if (CsManager.status != 3)
+                    if (CsManager.status != CsManager.STATUS_WAIT)
                     {
                         // Catching a bonus item restarts the full 10 seconds, even mid-bonus, and
                         // cancels any shrinking.

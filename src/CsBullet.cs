@@ -17,7 +17,7 @@ public class CsBullet : MonoBehaviour {
     void Update () {
         if (transform.position.y < -2.0f)
         {
-            if (CsManager.status == 3)
+            if (CsManager.status == CsManager.STATUS_WAIT)
                 {
                     Destroy(gameObject);
                 }

@@ -12,10 +12,10 @@ public class CsManager : MonoBehaviour
     /// <summary>
     /// state value
     /// </summary>
-    private const int STATUS_START = 1;
-    private const int STATUS_GAME = 2;
-    private const int STATUS_WAIT = 3;
-    private const int STATUS_ADSELECT = 4;
+    public const int STATUS_START = 1;
+    public const int STATUS_GAME = 2;
+    public const int STATUS_WAIT = 3;
+    public const int STATUS_ADSELECT = 4;
     
     /// <summary>
     /// on status value

@@ -37,7 +37,7 @@ public abstract class GameTest : IDisposable
     protected void Restart()
     {
         CsManager.isDataLoad = false;
-        CsManager.status = 1;
+        CsManager.status = CsManager.STATUS_START;
         CsManager.stageNo = 0;
         CsManager.isUnityAdsFinished = false;
         CsManager.unityAdsCount = 0;

@@ -92,7 +92,7 @@ public class GameTests : GameTest
         Run("wait 0.02");
         Assert.InRange(GameObject.Find("Bullet(Clone)").transform.position.y, 8.9f, 10f);
 
-        WaitFor(() => CsManager.status == 3);
+        WaitFor(() => CsManager.status == CsManager.STATUS_WAIT);
         Place("Bullet(Clone)", 2.5f, -2.5f);
         Run("wait 0.1");
         Assert.Null(GameObject.Find("Bullet(Clone)"));

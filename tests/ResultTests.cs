@@ -9,7 +9,7 @@ public class ResultTests : GameTest
     static void PlayRound(int stage)
     {
         StartStage(stage);
-        WaitFor(() => CsManager.status == 3);
+        WaitFor(() => CsManager.status == CsManager.STATUS_WAIT);
     }
 
     [Fact]
@@ -22,7 +22,7 @@ public class ResultTests : GameTest
         Keep("Ball1", "Ball2");
         WaitFor(() => Label("TxtBall2") != "");
         output.GetStringBuilder().Clear();
-        WaitFor(() => CsManager.status == 3);
+        WaitFor(() => CsManager.status == CsManager.STATUS_WAIT);
         string prefs = File.ReadAllText("PlayerPrefs.txt");
         Assert.Contains("totalScore=" + (100 + CsManager.score), prefs);
         Assert.Contains("highScore[3]=" + CsManager.score, prefs);
