@@ -761,9 +761,9 @@ public class CsManager : MonoBehaviour
         // Play time is reported in whole milliseconds. Both timestamps have to be set (they are
         // set at stage start and in TimeDisplay), otherwise the difference is meaningless.
         timeGap = playEndTime - playStartTime;
-        int gameTime = (int) (timeGap.TotalMilliseconds);
+        int playTime = (int) (timeGap.TotalMilliseconds);
 
-        Social.ReportScore(gameTime, "LEADERBOARD_ID_PLAY_TIME", (bool success) =>
+        Social.ReportScore(playTime, "LEADERBOARD_ID_PLAY_TIME", (bool success) =>
         {
             if (success)
             {
