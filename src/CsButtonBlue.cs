@@ -24,7 +24,7 @@ public class CsButtonBlue : MonoBehaviour {
     
     void Start () {
         size = UnityEngine.Random.Range(MINSIZE, MAXSIZE);
-        rotation = UnityEngine.Random.Range(MINSIZE, MAXROTION);
+        rotation = UnityEngine.Random.Range(MINROTION, MAXROTION);
         transrateX = UnityEngine.Random.Range(MINTRANSRATE, MAXTRANSRATE);
         transrateY = UnityEngine.Random.Range(MINTRANSRATE, MAXTRANSRATE);
         // Range(0,100) > 50 is true for 51 to 99, so +1 comes up 49 times in 100.
